@@ -21,6 +21,7 @@ public class Ability_Script : MonoBehaviour {
         // Saves the max HP as element 2 of DataBaseScript's row for the current skin and its
         // level. Char_Lv must hold an entry at skinnum.
         PlayerPrefs.SetInt("HP", (int)DataBaseScript.instance.DataGet(skinnum, Singleton<DataManager>.Instance.gameData.Char_Lv[skinnum])[2]);
+        SetAbility();
 	}
 	void SetHeadImage()
     {
