@@ -22,17 +22,13 @@ public class AutoAttack : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Any non-enemy entering the trigger also clears the flag.
+    /// Only an enemy's leaving clears the flag.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
         if(other.tag=="Enemy")
         {
             attack = true;
-        }
-        else
-        {
-            attack = false;
         }
     }
 

@@ -75,12 +75,7 @@ public class Btn_Stage : MonoBehaviour
 			OnHover(isSelected);
 	}
 	
-	/// <summary>
-	/// Only the click trigger checks Cango; other triggers send even for locked stages.
-	/// </summary>
-	void OnClick () { if (enabled && trigger == Trigger.OnClick) {
-						if(Cango) {Send();}
-						} }
+	void OnClick () { if (enabled && trigger == Trigger.OnClick) Send(); }
 
 	void OnDoubleClick () { if (enabled && trigger == Trigger.OnDoubleClick) Send(); }
 
@@ -90,8 +85,8 @@ public class Btn_Stage : MonoBehaviour
 
 	void Send ()
 	{
-		// With no function name nothing is sent.
-		if (string.IsNullOrEmpty(functionName)) return;
+		// A locked stage, or no function name, sends nothing, whatever the trigger.
+		if (!Cango || string.IsNullOrEmpty(functionName)) return;
 		if (target == null) target = gameObject;
 
 		if (includeChildren)

@@ -77,9 +77,8 @@ public class DateManager : MonoBehaviour
             DateTime baseTime = new DateTime(1970, 1, 1);
 
             Debug.Log(baseTime.AddMilliseconds(sp_time).Year);
-            // Parts are joined without padding, so 2024-03-05 becomes "202435" and dates of
-            // different lengths can collide.
-            today = (baseTime.AddMilliseconds(sp_time).Year).ToString() + (baseTime.AddMilliseconds(sp_time).Month).ToString() + (baseTime.AddMilliseconds(sp_time).Day).ToString();//날짜 스트링으로 묶기
+            // Month and day take two digits each, so 2024-03-05 becomes "20240305".
+            today = (baseTime.AddMilliseconds(sp_time).Year).ToString() + (baseTime.AddMilliseconds(sp_time).Month).ToString("00") + (baseTime.AddMilliseconds(sp_time).Day).ToString("00");//날짜 스트링으로 묶기
             Now_Year = baseTime.AddMilliseconds(sp_time).Year;
             Now_Month= baseTime.AddMilliseconds(sp_time).Month;
             Now_Day = baseTime.AddMilliseconds(sp_time).Day;

@@ -240,14 +240,13 @@ public class Player_Script : MonoBehaviour {
         if (other.tag == "Heart")
         {
             Game.hp += 25;
-            // The heart heal is capped at max, but the skin 6 bonus is added after the cap, so
-            // that skin can go above hp_max.
-            if (Game.hp > Game.hp_max) {
-                Game.hp = Game.hp_max;
-            }
+            // Skin 6 heals 12 more; the heal is capped at max.
             if (PlayerPrefs.GetInt("skin") == 6)
             {
                 Game.hp += 12;
+            }
+            if (Game.hp > Game.hp_max) {
+                Game.hp = Game.hp_max;
             }
             
             Instantiate(ef_heart, transform.position, transform.rotation);

@@ -30,9 +30,8 @@ public class StageMode_Script : MonoBehaviour {
 		}
 
 		void stage_go (int stagenum) {
-				// STAGE_BOOL is indexed before the range check, so stagenum must already be inside
-				// the saved array.
-				if (STAGE_BOOL [stagenum] && stagenum < maxstage) {
+				// The range is checked before STAGE_BOOL is indexed.
+				if (stagenum < maxstage && STAGE_BOOL [stagenum]) {
 						audio.PlayOneShot (CLICK);
 						PlayerPrefs.SetInt ("Stage", stagenum);
 						PlayerPrefs.SetInt ("Mode", 1);

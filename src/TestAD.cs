@@ -8,13 +8,12 @@ public class TestAD : MonoBehaviour {
 	public string InterstitalADMOB_ios;
 		// Use this for initialization
 		void Start () {
-						// ran is 0 to 99, so persent 0 still shows an ad 1 in 100 times and 99 or
-						// more always shows one.
+						// ran is 0 to 99, so an ad shows persent times in a hundred.
 						int ran = Random.Range (0, 100);
 						// Requested every time so it can load even when it will not be shown.
 						AdMobAndroid.requestInterstital(InterstitalADMOB);
 				
-						if (persent >= ran) {
+						if (persent > ran) {
 								StartCoroutine ("ReceiveAD");
 						}
 		}

@@ -20,9 +20,8 @@ public class TimeSet : MonoBehaviour {
         Debug.Log(System.DateTime.Today.Month);
         Debug.Log(System.DateTime.Today.Day);
         
-        // Year, month and day are joined with no padding or separators, so single-digit months and
-        // days give a shorter string.
-        string temp = System.DateTime.Today.Year.ToString() + System.DateTime.Today.Month.ToString() + System.DateTime.Today.Day.ToString();
+        // Year, month and day are joined with no separators; month and day take two digits each.
+        string temp = System.DateTime.Today.Year.ToString() + System.DateTime.Today.Month.ToString("00") + System.DateTime.Today.Day.ToString("00");
         
 
         Debug.Log(temp);
