@@ -21,10 +21,10 @@ public class opernurl : MonoBehaviour {
 		
 		 if(Android_Game ==true)
 		 {
-			severin ="https://api.baas.io/YOUR_ORGANIZATION_ID/YOUR_APPLICATION_ID/file/"+server_get;
+			severin =Baas_URL + "/file/"+server_get;
 		 }else
 		 {
-			severin ="https://api.baas.io/YOUR_ORGANIZATION_ID/YOUR_APPLICATION_ID/file/"+server_get_ios;
+			severin =Baas_URL + "/file/"+server_get_ios;
 		 }
 	
 		WWW req0 = new WWW (severin);
@@ -36,12 +36,11 @@ public class opernurl : MonoBehaviour {
 		SimpleJSON.JSONNode _jsonNode =JSON.Parse(req0.text);
 		Debug.Log("TimeStamp :" + (string)_jsonNode ["timestamp"]);
 		var longValue =_jsonNode ["timestamp"].AsDouble;
-		System.DateTime startTime = new System.DateTime ();
+		System.DateTime startTime = new System.DateTime (1970, 1, 1);
 		Debug.Log (startTime.AddMilliseconds (longValue).Year  );
 		
-        // The year is offset because millisecond timestamps are added to year 1, not 1970. Month
-        // and day are not zero-padded: Year 56, March, day 7 gives "202537".
-        today = (startTime.AddMilliseconds (longValue).Year + (1969)).ToString() + (startTime.AddMilliseconds (longValue).Month).ToString() + (startTime.AddMilliseconds (longValue).Day).ToString();
+        // The timestamp counts milliseconds from 1970-01-01; month and day take two digits each.
+        today = (startTime.AddMilliseconds (longValue).Year).ToString() + (startTime.AddMilliseconds (longValue).Month).ToString("00") + (startTime.AddMilliseconds (longValue).Day).ToString("00");
 		PlayerPrefs.SetString("TODAY",today);
 		
 
@@ -75,7 +74,7 @@ public class opernurl : MonoBehaviour {
 			break;
 		}
 
-		WWW www = new WWW( "https://api.baas.io/YOUR_ORGANIZATION_ID/YOUR_APPLICATION_ID/file/"+uuid_img+"/data");
+		WWW www = new WWW( Baas_URL + "/file/"+uuid_img+"/data");
 		yield return www;
 		
 					
@@ -114,6 +113,7 @@ public class opernurl : MonoBehaviour {
 	
 	public UITexture uitexture ;
 	public string NEXTSCENE;
+	public string Baas_URL;
 	public string server_get;
 	public string server_get_ios;
 
