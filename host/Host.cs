@@ -92,7 +92,7 @@ public class Host
 			foreach (var g in Engine.scene) Console.WriteLine (Line (g));
 			break;
 		case "prefs":
-			foreach (var p in PlayerPrefs.All) Console.WriteLine (p.Key + " = " + p.Value);
+			foreach (var p in PlayerPrefs.All) Console.WriteLine (System.Text.Json.JsonSerializer.Serialize (p.Key) + " = " + p.Value);
 			break;
 		default:
 			throw new ArgumentException ("unknown command " + command);
