@@ -169,7 +169,7 @@ public class Player_Script : MonoBehaviour {
     {
         Vector3 PosVec = new Vector3(transform.position.x, transform.position.y, 0);
         transform.position = PosVec;
-        Quaternion RotQut = new Quaternion(0, 0, 0, 0);
+        Quaternion RotQut = new Quaternion(0, 0, 0, 1);
         transform.rotation = RotQut;
     }
     void SetAttackUI() { 

@@ -26,9 +26,9 @@ public class Robby_Script : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // Back or Escape opens the exit prompt. RobbyState runs every frame, so the panels always
-        // follow state.
-        if (Input.GetKeyDown(KeyCode.Escape)) {
+        // Back or Escape opens the exit prompt, except while quitting. RobbyState runs every frame,
+        // so the panels always follow state.
+        if (Input.GetKeyDown(KeyCode.Escape) && state != 9) {
             state = 1;
         }
 

@@ -48,6 +48,7 @@ touch player Gold");
 		var player = Find ("player");
 		Assert.Equal (8, X (player), 1);
 		Assert.Equal (0, player.transform.position.y);
+		Assert.Equal (1, player.transform.rotation.w);
 		Assert.Equal (1, Game.gold);
 		Run ("send player Jump\nframe 10");
 		Assert.True (player.transform.position.y > 1);
