@@ -167,10 +167,8 @@ public class Player_Script : MonoBehaviour {
 	}
     void SetPosRot()
     {
-        Vector3 PosVec = new Vector3(transform.position.x, transform.position.y, 0);
-        transform.position = PosVec;
-        Quaternion RotQut = new Quaternion(0, 0, 0, 1);
-        transform.rotation = RotQut;
+        transform.position = new Vector3(transform.position.x, transform.position.y, 0);
+        transform.rotation = Quaternion.identity;
     }
     void SetAttackUI() { 
         // Fill goes from 0 up to 1 or more as the cooldown timer reaches the fire interval.
