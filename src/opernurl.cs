@@ -48,29 +48,29 @@ public class opernurl : MonoBehaviour {
 		int rnd_img = Random.Range(0,6);
 		switch (rnd_img){
 			case 0 :
-				  uuid_img = (string)_jsonNode ["entities"][0] ["UUID_IMG_1"];
-				  url_game = (string)_jsonNode ["entities"][0] ["URL_1"];
+				  uuid_img = _jsonNode ["entities"][0] ["UUID_IMG_1"];
+				  url_game = _jsonNode ["entities"][0] ["URL_1"];
 		
 			break;
 			case 1 :
-				  uuid_img = (string)_jsonNode ["entities"][0] ["UUID_IMG_2"];
-				  url_game = (string)_jsonNode ["entities"][0] ["URL_2"];
+				  uuid_img = _jsonNode ["entities"][0] ["UUID_IMG_2"];
+				  url_game = _jsonNode ["entities"][0] ["URL_2"];
 			break;
 			case 2 :
-				  uuid_img = (string)_jsonNode ["entities"][0] ["UUID_IMG_3"];
-				  url_game = (string)_jsonNode ["entities"][0] ["URL_3"];
+				  uuid_img = _jsonNode ["entities"][0] ["UUID_IMG_3"];
+				  url_game = _jsonNode ["entities"][0] ["URL_3"];
 			break;
 			case 3 :
-				  uuid_img = (string)_jsonNode ["entities"][0] ["UUID_IMG_4"];
-				  url_game = (string)_jsonNode ["entities"][0] ["URL_4"];
+				  uuid_img = _jsonNode ["entities"][0] ["UUID_IMG_4"];
+				  url_game = _jsonNode ["entities"][0] ["URL_4"];
 			break;
 			case 4 :
-				  uuid_img = (string)_jsonNode ["entities"][0] ["UUID_IMG_5"];
-				  url_game = (string)_jsonNode ["entities"][0] ["URL_5"];
+				  uuid_img = _jsonNode ["entities"][0] ["UUID_IMG_5"];
+				  url_game = _jsonNode ["entities"][0] ["URL_5"];
 			break;
 			case 5 :
-				  uuid_img = (string)_jsonNode ["entities"][0] ["UUID_IMG_6"];
-				  url_game = (string)_jsonNode ["entities"][0] ["URL_6"];
+				  uuid_img = _jsonNode ["entities"][0] ["UUID_IMG_6"];
+				  url_game = _jsonNode ["entities"][0] ["URL_6"];
 			break;
 		}
 
