@@ -13,7 +13,7 @@ public class DateManager : MonoBehaviour
     public string server_get;   //베이스 시간값(구글)
     public string server_get_ios;   //베이스 시간값(애플)
 
-    string severin;
+    string server_url;
 
     public string today;        //날짜 문자열로 묶기
 
@@ -55,14 +55,14 @@ public class DateManager : MonoBehaviour
         {
             // The URL is rebuilt on every call, so changing the platform flag or file names before
             // the next fetch takes effect.
-            severin = Baas_URL + "/file/" + server_get;
+            server_url = Baas_URL + "/file/" + server_get;
         }
         else
         {
-            severin = Baas_URL + "/file/" + server_get_ios;
+            server_url = Baas_URL + "/file/" + server_get_ios;
         }
 
-        WWW www = new WWW(severin);
+        WWW www = new WWW(server_url);
         yield return www;
 
         // On failure the Now_ fields and today keep their previous values, so check TimeActive

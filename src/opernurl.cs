@@ -8,7 +8,7 @@ public class opernurl : MonoBehaviour {
 		
 		string uuid_img;
 		string url_game ;
-		string severin ;
+		string server_url ;
 
 		
 		// Use this for initialization
@@ -21,13 +21,13 @@ public class opernurl : MonoBehaviour {
 		
 		 if(Android_Game ==true)
 		 {
-			severin =Baas_URL + "/file/"+server_get;
+			server_url =Baas_URL + "/file/"+server_get;
 		 }else
 		 {
-			severin =Baas_URL + "/file/"+server_get_ios;
+			server_url =Baas_URL + "/file/"+server_get_ios;
 		 }
 	
-		WWW req0 = new WWW (severin);
+		WWW req0 = new WWW (server_url);
 		yield return req0;
 	
 		if(req0.error == null)
