@@ -69,22 +69,22 @@ public class DateManager : MonoBehaviour
         // before using them.
         if (www.error == null)
         {
-            var br = SimpleJSON.JSON.Parse(www.text);
-            Debug.Log("TimeStamp :" + br["timestamp"]);
-            var sp_time = br["timestamp"].AsDouble;
+            var jsonNode = SimpleJSON.JSON.Parse(www.text);
+            Debug.Log("TimeStamp :" + jsonNode["timestamp"]);
+            var timestamp = jsonNode["timestamp"].AsDouble;
             // The timestamp is read as milliseconds since 1970-01-01, for example 86400000 gives
             // Jan 2 1970 00:00:00.
             DateTime baseTime = new DateTime(1970, 1, 1);
 
-            Debug.Log(baseTime.AddMilliseconds(sp_time).Year);
+            Debug.Log(baseTime.AddMilliseconds(timestamp).Year);
             // Month and day take two digits each, so 2024-03-05 becomes "20240305".
-            today = (baseTime.AddMilliseconds(sp_time).Year).ToString() + (baseTime.AddMilliseconds(sp_time).Month).ToString("00") + (baseTime.AddMilliseconds(sp_time).Day).ToString("00");//날짜 스트링으로 묶기
-            Now_Year = baseTime.AddMilliseconds(sp_time).Year;
-            Now_Month= baseTime.AddMilliseconds(sp_time).Month;
-            Now_Day = baseTime.AddMilliseconds(sp_time).Day;
-            Now_Hour = baseTime.AddMilliseconds(sp_time).Hour;
-            Now_Minute = baseTime.AddMilliseconds(sp_time).Minute;
-            Now_Second= baseTime.AddMilliseconds(sp_time).Second;
+            today = (baseTime.AddMilliseconds(timestamp).Year).ToString() + (baseTime.AddMilliseconds(timestamp).Month).ToString("00") + (baseTime.AddMilliseconds(timestamp).Day).ToString("00");//날짜 스트링으로 묶기
+            Now_Year = baseTime.AddMilliseconds(timestamp).Year;
+            Now_Month= baseTime.AddMilliseconds(timestamp).Month;
+            Now_Day = baseTime.AddMilliseconds(timestamp).Day;
+            Now_Hour = baseTime.AddMilliseconds(timestamp).Hour;
+            Now_Minute = baseTime.AddMilliseconds(timestamp).Minute;
+            Now_Second= baseTime.AddMilliseconds(timestamp).Second;
             TimeActive = true;
         }
         else

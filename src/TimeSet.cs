@@ -21,10 +21,10 @@ public class TimeSet : MonoBehaviour {
         Debug.Log(System.DateTime.Today.Day);
         
         // Year, month and day are joined with no separators; month and day take two digits each.
-        string temp = System.DateTime.Today.Year.ToString() + System.DateTime.Today.Month.ToString("00") + System.DateTime.Today.Day.ToString("00");
+        string today = System.DateTime.Today.Year.ToString() + System.DateTime.Today.Month.ToString("00") + System.DateTime.Today.Day.ToString("00");
         
 
-        Debug.Log(temp);
+        Debug.Log(today);
         
     }
 

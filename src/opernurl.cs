@@ -35,12 +35,12 @@ public class opernurl : MonoBehaviour {
 			
 		SimpleJSON.JSONNode _jsonNode =JSON.Parse(req0.text);
 		Debug.Log("TimeStamp :" + (string)_jsonNode ["timestamp"]);
-		var longValue =_jsonNode ["timestamp"].AsDouble;
+		var timestamp =_jsonNode ["timestamp"].AsDouble;
 		System.DateTime startTime = new System.DateTime (1970, 1, 1);
-		Debug.Log (startTime.AddMilliseconds (longValue).Year  );
+		Debug.Log (startTime.AddMilliseconds (timestamp).Year  );
 		
         // The timestamp counts milliseconds from 1970-01-01; month and day take two digits each.
-        today = (startTime.AddMilliseconds (longValue).Year).ToString() + (startTime.AddMilliseconds (longValue).Month).ToString("00") + (startTime.AddMilliseconds (longValue).Day).ToString("00");
+        today = (startTime.AddMilliseconds (timestamp).Year).ToString() + (startTime.AddMilliseconds (timestamp).Month).ToString("00") + (startTime.AddMilliseconds (timestamp).Day).ToString("00");
 		PlayerPrefs.SetString("TODAY",today);
 		
 
