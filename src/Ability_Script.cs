@@ -39,7 +39,6 @@ public class Ability_Script : MonoBehaviour {
     void SetAbility()
     {
 
-        int HP_num = PlayerPrefs.GetInt("HP");
        
 
 
